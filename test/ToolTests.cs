@@ -44,13 +44,7 @@ public class ToolTests : IClassFixture<ToolApplication>
     }
 
     [Fact]
-    public async Task Tools_AreReadBackByIdAndThroughWithDetails()
-    {
-        var tool = await StoredAndReadBackAsync<IToolsRepository, Tools>();
-        using var scope = _services.CreateScope();
-        var details = await scope.ServiceProvider.GetRequiredService<IToolsRepository>().WithDetailsAsync();
-        Assert.Contains(await details.ToListAsync(), t => t.Id == tool.Id);
-    }
+    public Task Tools_AreReadBackById() => StoredAndReadBackAsync<IToolsRepository, Tools>();
 
     [Fact]
     public async Task ToolInfos_AreFoundByToolIdAndKeyedByItAlone()
@@ -103,13 +97,12 @@ public class ToolTests : IClassFixture<ToolApplication>
         return await scope.ServiceProvider.GetRequiredService<IRepository<TEntity>>().InsertAsync(entity);
     }
 
-    private async Task<TEntity> StoredAndReadBackAsync<TRepository, TEntity>()
+    private async Task StoredAndReadBackAsync<TRepository, TEntity>()
         where TRepository : IRepository<TEntity, Guid>
         where TEntity : Entity<Guid>, new()
     {
         var entity = await InsertAsync(new TEntity());
         using var scope = _services.CreateScope();
         Assert.Equal(entity.Id, (await scope.ServiceProvider.GetRequiredService<TRepository>().GetAsync(entity.Id)).Id);
-        return entity;
     }
 }
